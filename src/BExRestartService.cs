@@ -44,7 +44,10 @@ namespace com.sap.bi.et.precalculation
             {
                 var oPrecServiceApollo = new System.ServiceProcess.ServiceController("SAP BW Precalculation Service Apollo");
                 while (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
+                {
                     oPrecServiceApollo.Stop();
+                    oPrecServiceApollo.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
+                }
             }
             catch (Exception ex)
             {
@@ -59,7 +62,8 @@ namespace com.sap.bi.et.precalculation
             try
             {
                 var oPrecServiceApollo = new System.ServiceProcess.ServiceController("SAP BW Precalculation Service Apollo");
-                oPrecServiceApollo.Stop();
+                if (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
+                    oPrecServiceApollo.Stop();
                 // Start runs only once the service reaches Stopped within 60 seconds. A timeout
                 // throws and skips the start.
                 oPrecServiceApollo.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
