@@ -42,7 +42,7 @@ namespace com.sap.bi.et.precalculation
 
             try
             {
-                var oPrecServiceApollo = new System.ServiceProcess.ServiceController("SAP BW Precalculation Service Apollo");
+                var oPrecServiceApollo = new ServiceController("SAP BW Precalculation Service Apollo");
                 while (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
                 {
                     oPrecServiceApollo.Stop();
@@ -61,7 +61,7 @@ namespace com.sap.bi.et.precalculation
         {
             try
             {
-                var oPrecServiceApollo = new System.ServiceProcess.ServiceController("SAP BW Precalculation Service Apollo");
+                var oPrecServiceApollo = new ServiceController("SAP BW Precalculation Service Apollo");
                 if (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
                     oPrecServiceApollo.Stop();
                 // Start runs only once the service reaches Stopped within 60 seconds. A timeout
@@ -80,7 +80,7 @@ namespace com.sap.bi.et.precalculation
         {
             try
             {
-                var oPrecService = new System.ServiceProcess.ServiceController("SAP BW Precalculation Service");
+                var oPrecService = new ServiceController("SAP BW Precalculation Service");
                 oPrecService.Start();
             }
             catch (Exception ex)
