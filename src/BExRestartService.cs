@@ -43,7 +43,7 @@ namespace com.sap.bi.et.precalculation
             try
             {
                 var oPrecServiceApollo = new ServiceController("SAP BW Precalculation Service Apollo");
-                while (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
+                while (oPrecServiceApollo.Status != ServiceControllerStatus.Stopped)
                 {
                     oPrecServiceApollo.Stop();
                     oPrecServiceApollo.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
@@ -62,7 +62,7 @@ namespace com.sap.bi.et.precalculation
             try
             {
                 var oPrecServiceApollo = new ServiceController("SAP BW Precalculation Service Apollo");
-                if (!(oPrecServiceApollo.Status == ServiceControllerStatus.Stopped))
+                if (oPrecServiceApollo.Status != ServiceControllerStatus.Stopped)
                     oPrecServiceApollo.Stop();
                 // Start runs only once the service reaches Stopped within 60 seconds. A timeout
                 // throws and skips the start.

@@ -47,7 +47,7 @@ namespace System.ServiceProcess
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
             var deadline = DateTime.UtcNow + timeout;
-            while (!(Status == desiredStatus))
+            while (Status != desiredStatus)
             {
                 if (DateTime.UtcNow > deadline)
                     throw new TimeoutException("Service " + serviceName + " did not reach " + desiredStatus + ".");
@@ -58,7 +58,7 @@ namespace System.ServiceProcess
         // As on Windows, a service that isn't in the status the change starts from is left as it is.
         private void ChangeStatus(ServiceControllerStatus fromStatus, ServiceControllerStatus toStatus)
         {
-            if (!(Status == fromStatus))
+            if (Status != fromStatus)
                 throw new InvalidOperationException("Service " + serviceName + " is not " + fromStatus + ".");
             File.AppendAllText(serviceName, toStatus + Environment.NewLine);
         }
